@@ -1,0 +1,18 @@
+namespace Common
+{
+    using System;
+    
+    public class WorkloadInventory_Result
+    {
+        public string Category { get; set; }
+        public string Size { get; set; }
+        public string ItemType { get; set; }
+        public int ItemCount { get; set; }
+        public int Category_OrderPriority { get; set; }
+        public int Size_OrderPriority { get; set; }
+        public Nullable<int> Cost { get; set; }
+        public Nullable<int> CustomerId { get; set; }
+        public int InventoryItemTypeId { get; set; }
+        public int BadCount { get; set; }
+    }
+}

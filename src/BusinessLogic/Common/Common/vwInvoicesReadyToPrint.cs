@@ -1,0 +1,16 @@
+namespace Common
+{
+    using System;
+    
+    public class vwInvoicesReadyToPrint
+    {
+        public Nullable<int> Id { get; set; }
+        public int CustomerId { get; set; }
+        public int WorkloadId { get; set; }
+        public System.DateTime DateCreated { get; set; }
+        public int OperatorLoginId { get; set; }
+        public int InvoiceStatusId { get; set; }
+        public int InvoiceId { get; set; }
+        public string InvoiceType { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+
+namespace Common
+{
+    public class CustomerInventory
+    {
+        public CustomerInventory()
+        {
+            this.WorkloadItems = new HashSet<WorkloadItem>();
+            this.WorkloadItemsAudits = new HashSet<WorkloadItemsAudit>();
+        }
+
+        public int CustomerInventoryId { get; set; }
+        public int CustomerId { get; set; }
+        public int InventoryItemTypeId { get; set; }
+        public int OperatorLoginId { get; set; }
+        public System.DateTime TimeStamp { get; set; }
+        public Nullable<int> CostGeneralWash { get; set; }
+        public Nullable<int> CostRepeatWash { get; set; }
+        public Nullable<int> CostStainWash { get; set; }
+    
+        public virtual Customer Customer { get; set; }
+        public virtual InventoryItemType InventoryItemType { get; set; }
+        public virtual OperatorLogin OperatorLogin { get; set; }
+        public virtual ICollection<WorkloadItem> WorkloadItems { get; set; }
+        public virtual ICollection<WorkloadItemsAudit> WorkloadItemsAudits { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace Common;
+
+public class GetCustomerInventory_Result
+{
+    public int InventoryItemTypeId { get; set; }
+
+    public string Category { get; set; }
+
+    public string ItemType { get; set; }
+
+    public string Size { get; set; }
+
+    public Nullable<int> CostGeneralWash { get; set; }
+
+    public Nullable<int> CostRepeatWash { get; set; }
+
+    public Nullable<int> CostStainWash { get; set; }
+}

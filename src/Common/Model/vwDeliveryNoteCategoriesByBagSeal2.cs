@@ -1,0 +1,25 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.Entity;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Common
+{
+    public class vwDeliveryNoteCategoriesByBagSeal2
+    {
+
+        public int DispatchId { get; set; }
+
+        public int InvoiceId { get; set; }
+
+        public string BagSeal { get; set; }
+
+        public string Categories { get; set; }
+
+        public string WorkloadId { get; set; }
+
+        public Nullable<int> DeliveryId { get; set; }
+    }
+
+}

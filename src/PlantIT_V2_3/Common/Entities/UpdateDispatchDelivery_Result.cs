@@ -1,0 +1,7 @@
+namespace Common
+{
+    public class UpdateDispatchDelivery_Result
+    {
+        public int Column1 { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common
+{
+    public class VAT
+    {
+        public double VAT1 { get; set; }
+    }
+}
