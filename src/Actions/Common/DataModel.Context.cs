@@ -4,6 +4,8 @@ namespace Common
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure;
     using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.ModelConfiguration.Conventions;
+    using System.ComponentModel.DataAnnotations.Schema;
     using System.Linq;
     
     public class DataModel : DbContext
@@ -15,7 +17,51 @@ namespace Common
     
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-            throw new UnintentionalCodeFirstException();
+            // The model is built from the classes: tables and views named as the classes in schema dbo
+            Database.SetInitializer<DataModel>(null);
+            modelBuilder.HasDefaultSchema("dbo");
+            modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
+            modelBuilder.Entity<InvoiceStatu>().HasKey(e => e.InvoiceStatusId);
+            modelBuilder.Entity<CustomerWorkloadBag>().HasKey(e => e.WorkloadBagId);
+            modelBuilder.Entity<DispatchPackage>().HasKey(e => e.DispatchItemId);
+            modelBuilder.Entity<DispatchStatu>().HasKey(e => e.DispatchStatusId);
+            modelBuilder.Entity<WorkloadItemsAudit>().HasKey(e => e.WorkloadItemAuditId);
+            modelBuilder.Entity<WorkloadsAudit>().HasKey(e => e.WorkloadAuditId);
+            modelBuilder.Entity<sysdiagram>().HasKey(e => e.diagram_id);
+            modelBuilder.Entity<DispatchOperator>().HasKey(e => e.DeliveryId).Property(e => e.DeliveryId).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            modelBuilder.Entity<VAT>().HasKey(e => e.VAT1).Property(e => e.VAT1).HasColumnName("VAT");
+            modelBuilder.Entity<vwClosedCustomerWorkload>().HasKey(e => e.WorkloadItemId);
+            modelBuilder.Entity<vwOpenCustomerWorkload>().HasKey(e => e.WorkloadItemId);
+            modelBuilder.Entity<vwCustomerBagsWaitingCounting>().HasKey(e => e.CustomerId);
+            modelBuilder.Entity<vwCustomerInventory>().HasKey(e => e.CustomerInventoryId);
+            modelBuilder.Entity<vwCustomerInventoryForWorkload>().HasKey(e => e.CustomerInventoryId);
+            modelBuilder.Entity<vwCustomerInventoryWorkload>().HasKey(e => new { e.WorkloadId, e.InventoryItemTypeId });
+            modelBuilder.Entity<vwDeliveryNoteCategoriesByBagSeal>().HasKey(e => e.DispatchId);
+            modelBuilder.Entity<vwDeliveryNoteCategoriesByBagSeal2>().HasKey(e => e.DispatchId);
+            modelBuilder.Entity<vwDispatchBagPackageContent>().HasKey(e => new { e.DispatchId, e.PackageId });
+            modelBuilder.Entity<vwExcelDataDump>().HasKey(e => new { e.Date, e.Name, e.Type, e.ItemType, e.Size });
+            modelBuilder.Entity<vwInventoryItem>().HasKey(e => e.InventoryItemTypeId);
+            modelBuilder.Entity<vwInventoryItemType>().HasKey(e => new { e.Category, e.ItemType });
+            modelBuilder.Entity<vwInvoiceBagSealCategory>().HasKey(e => new { e.DispatchId, e.Category });
+            modelBuilder.Entity<vwInvoiceCountsRecon>().HasKey(e => new { e.InvoiceId, e.InventoryItemTypeId });
+            modelBuilder.Entity<vwInvoiceCountsCondemned>().HasKey(e => new { e.InvoiceId, e.InventoryItemTypeId });
+            modelBuilder.Entity<vwPackageContent>().HasKey(e => e.PackageId);
+            modelBuilder.Entity<vwPackagesReadyForDispatch>().HasKey(e => e.PackageId);
+            modelBuilder.Entity<vwWorkloadCategoryTypeCount>().HasKey(e => new { e.WorkloadId, e.Category, e.ItemType });
+            modelBuilder.Entity<vwWorkloadStatusReport>().HasKey(e => e.WorkloadStatusId);
+            modelBuilder.Entity<vwWorkloadStatusReportWithCount>().HasKey(e => e.WorkloadStatusId);
+            modelBuilder.Entity<vwInvoicesReadyToPrint>().HasKey(e => e.InvoiceId);
+            modelBuilder.Entity<vwInvoiceItemCount>().HasKey(e => e.InvoiceId);
+            modelBuilder.Entity<vwDispatchesOutForDelivery>().HasKey(e => e.InvoiceId);
+            modelBuilder.Entity<vwCustomerBagsReadyToDispatch>().HasKey(e => e.DispatchId);
+            modelBuilder.Entity<vwDispatchesReadyToPrint>().HasKey(e => new { e.CustomerId, e.WorkloadId, e.Dispatch });
+
+            // The stored procedures: their result classes and function imports
+            foreach (var resultType in typeof(DataModel).GetMethods().Select(m => m.ReturnType)
+                .Where(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(ObjectResult<>))
+                .Select(t => t.GetGenericArguments()[0]).Where(t => t.IsClass && t != typeof(string)).Distinct())
+                typeof(DbModelBuilder).GetMethod("ComplexType").MakeGenericMethod(resultType).Invoke(modelBuilder, null);
+            modelBuilder.Conventions.Add(new Functions());
         }
     
         public virtual DbSet<DriverAction> DriverActions { get; set; }
