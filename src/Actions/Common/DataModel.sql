@@ -475,46 +475,26 @@ JOIN dbo."InventoryItemTypeCategory" tc ON tc."InventoryItemTypeCategoryId" = t.
 -- Per invoice and item type: the plant's count beside the customer's declared count, the invoiced cost and the customer's costs.
 CREATE VIEW dbo."vwInvoiceCountsRecon" AS
 SELECT ii."InvoiceId", i."WorkloadId", ii."InventoryItemTypeId", t."ItemType", tc."Category", ts."Size",
-       ii."InvoiceItemCount", wc."CustomerItemCount", ii."Cost",
-       cc."CostGeneralWash", cc."CostRepeatWash", cc."CostStainWash",
+       ii."ItemCount" AS "InvoiceItemCount",
+       (SELECT sum(wi."ItemCount")::integer FROM dbo."WorkloadItem" wi
+        JOIN dbo."CustomerInventory" w ON w."CustomerInventoryId" = wi."CustomerInventoryId"
+        WHERE wi."WorkloadId" = i."WorkloadId" AND w."InventoryItemTypeId" = ii."InventoryItemTypeId") AS "CustomerItemCount",
+       ii."Cost", ci."CostGeneralWash", ci."CostRepeatWash", ci."CostStainWash",
        tc."OrderPriority" AS "Categories_OrderPriority", ts."OrderPriority" AS "Size_OrderPriority"
-FROM (SELECT "InvoiceId", "InventoryItemTypeId", sum("ItemCount")::integer AS "InvoiceItemCount", max("Cost") AS "Cost"
-      FROM dbo."InvoiceItem" GROUP BY "InvoiceId", "InventoryItemTypeId") ii
+FROM dbo."InvoiceItem" ii
 JOIN dbo."Invoice" i ON i."InvoiceId" = ii."InvoiceId"
 JOIN dbo."InventoryItemType" t ON t."InventoryItemTypeId" = ii."InventoryItemTypeId"
 JOIN dbo."InventoryItemTypeCategory" tc ON tc."InventoryItemTypeCategoryId" = t."InventoryItemTypeCategoryId"
 JOIN dbo."InventoryItemTypeSize" ts ON ts."InventoryItemTypeSizeId" = t."InventoryItemTypeSizeId"
-LEFT JOIN (SELECT wi."WorkloadId", ci."InventoryItemTypeId", sum(wi."ItemCount")::integer AS "CustomerItemCount"
-           FROM dbo."WorkloadItem" wi
-           JOIN dbo."CustomerInventory" ci ON ci."CustomerInventoryId" = wi."CustomerInventoryId"
-           GROUP BY wi."WorkloadId", ci."InventoryItemTypeId") wc
-       ON wc."WorkloadId" = i."WorkloadId" AND wc."InventoryItemTypeId" = ii."InventoryItemTypeId"
-LEFT JOIN (SELECT "CustomerId", "InventoryItemTypeId", max("CostGeneralWash") AS "CostGeneralWash",
-                  max("CostRepeatWash") AS "CostRepeatWash", max("CostStainWash") AS "CostStainWash"
-           FROM dbo."CustomerInventory" GROUP BY "CustomerId", "InventoryItemTypeId") cc
-       ON cc."CustomerId" = i."CustomerId" AND cc."InventoryItemTypeId" = ii."InventoryItemTypeId";
+LEFT JOIN dbo."CustomerInventory" ci ON ci."CustomerId" = i."CustomerId" AND ci."InventoryItemTypeId" = ii."InventoryItemTypeId";
 
 -- Per invoice and item type: the plant's bad (condemned) count beside the customer's declared count and costs.
 CREATE VIEW dbo."vwInvoiceCountsCondemned" AS
-SELECT ii."InvoiceId", i."WorkloadId", ii."InventoryItemTypeId", t."ItemType", tc."Category", ts."Size",
-       ii."InvoiceBadCount", wc."CustomerItemCount", ii."Cost",
-       cc."CostGeneralWash", cc."CostRepeatWash", cc."CostStainWash",
-       tc."OrderPriority" AS "Categories_OrderPriority", ts."OrderPriority" AS "Size_OrderPriority"
-FROM (SELECT "InvoiceId", "InventoryItemTypeId", sum("BadCount")::integer AS "InvoiceBadCount", max("Cost") AS "Cost"
-      FROM dbo."InvoiceItem" GROUP BY "InvoiceId", "InventoryItemTypeId") ii
-JOIN dbo."Invoice" i ON i."InvoiceId" = ii."InvoiceId"
-JOIN dbo."InventoryItemType" t ON t."InventoryItemTypeId" = ii."InventoryItemTypeId"
-JOIN dbo."InventoryItemTypeCategory" tc ON tc."InventoryItemTypeCategoryId" = t."InventoryItemTypeCategoryId"
-JOIN dbo."InventoryItemTypeSize" ts ON ts."InventoryItemTypeSizeId" = t."InventoryItemTypeSizeId"
-LEFT JOIN (SELECT wi."WorkloadId", ci."InventoryItemTypeId", sum(wi."ItemCount")::integer AS "CustomerItemCount"
-           FROM dbo."WorkloadItem" wi
-           JOIN dbo."CustomerInventory" ci ON ci."CustomerInventoryId" = wi."CustomerInventoryId"
-           GROUP BY wi."WorkloadId", ci."InventoryItemTypeId") wc
-       ON wc."WorkloadId" = i."WorkloadId" AND wc."InventoryItemTypeId" = ii."InventoryItemTypeId"
-LEFT JOIN (SELECT "CustomerId", "InventoryItemTypeId", max("CostGeneralWash") AS "CostGeneralWash",
-                  max("CostRepeatWash") AS "CostRepeatWash", max("CostStainWash") AS "CostStainWash"
-           FROM dbo."CustomerInventory" GROUP BY "CustomerId", "InventoryItemTypeId") cc
-       ON cc."CustomerId" = i."CustomerId" AND cc."InventoryItemTypeId" = ii."InventoryItemTypeId";
+SELECT r."InvoiceId", r."WorkloadId", r."InventoryItemTypeId", r."ItemType", r."Category", r."Size",
+       ii."BadCount" AS "InvoiceBadCount", r."CustomerItemCount", r."Cost", r."CostGeneralWash", r."CostRepeatWash",
+       r."CostStainWash", r."Categories_OrderPriority", r."Size_OrderPriority"
+FROM dbo."vwInvoiceCountsRecon" r
+JOIN dbo."InvoiceItem" ii ON ii."InvoiceId" = r."InvoiceId" AND ii."InventoryItemTypeId" = r."InventoryItemTypeId";
 
 -- A package described as e.g. "5 x L Towel" (plus ", 2 stained x L Towel" when it holds stained items).
 CREATE VIEW dbo."vwPackageContent" AS
@@ -1102,31 +1082,9 @@ BEGIN
 END;
 $$;
 
--- GetWorkloadInventoryForDispatch: a dispatch's items summed per item type (clean count, bad count, cost).
-CREATE OR REPLACE FUNCTION dbo."GetWorkloadInventoryForDispatch"(dispatchid integer)
-RETURNS TABLE("Category" text, "Size" text, "ItemType" text, "ItemCount" integer, "Category_OrderPriority" integer,
-              "Size_OrderPriority" integer, "Cost" integer, "CustomerId" integer, "InventoryItemTypeId" integer, "BadCount" integer)
-LANGUAGE sql AS $$
-    WITH items AS (
-        SELECT p."InvoiceItemId", sum(p."ItemCount") AS clean, sum(COALESCE(p."ItemCountStain", 0)) AS stain
-        FROM dbo."Package" p
-        WHERE p."PackageId" IN (SELECT dp."PackageId" FROM dbo."DispatchPackage" dp WHERE dp."DispatchId" = dispatchid)
-        GROUP BY p."InvoiceItemId"
-    )
-    SELECT c."Category", s."Size", t."ItemType", COALESCE(sum(i.clean), 0)::integer, c."OrderPriority", s."OrderPriority",
-           ii."Cost", inv."CustomerId", t."InventoryItemTypeId", COALESCE(sum(ii."BadCount"), 0)::integer
-    FROM items i
-    JOIN dbo."InvoiceItem" ii ON ii."InvoiceItemId" = i."InvoiceItemId"
-    JOIN dbo."Invoice" inv ON inv."InvoiceId" = ii."InvoiceId"
-    JOIN dbo."InventoryItemType" t ON t."InventoryItemTypeId" = ii."InventoryItemTypeId"
-    JOIN dbo."InventoryItemTypeCategory" c ON c."InventoryItemTypeCategoryId" = t."InventoryItemTypeCategoryId"
-    JOIN dbo."InventoryItemTypeSize" s ON s."InventoryItemTypeSizeId" = t."InventoryItemTypeSizeId"
-    GROUP BY inv."CustomerId", t."InventoryItemTypeId", t."ItemType", c."Category", c."OrderPriority", s."Size", s."OrderPriority", ii."Cost"
-    ORDER BY c."OrderPriority", c."Category", t."ItemType", s."OrderPriority";
-$$;
-
--- GetWorkloadInventoryForDispatches: items of a delivery's dispatches summed per item type (PrintInvoice prints these).
-CREATE OR REPLACE FUNCTION dbo."GetWorkloadInventoryForDispatches"(deliveryid integer)
+-- The items packed in the given dispatches, summed per item type: clean ItemCount, ItemCountStain, and the
+-- invoice item's BadCount, CondemnedPrinted and Cost (counts 0, never null). The procedures below read it.
+CREATE OR REPLACE FUNCTION dbo."DispatchInventory"(dispatchids integer[])
 RETURNS TABLE("CustomerId" integer, "InventoryItemTypeId" integer, "Category" text, "Size" text, "ItemType" text,
               "ItemCount" integer, "BadCount" integer, "Category_OrderPriority" integer, "Size_OrderPriority" integer,
               "Cost" integer, "CondemnedPrinted" integer, "ItemCountStain" integer)
@@ -1134,9 +1092,7 @@ LANGUAGE sql AS $$
     WITH items AS (
         SELECT p."InvoiceItemId", sum(p."ItemCount") AS clean, sum(COALESCE(p."ItemCountStain", 0)) AS stain
         FROM dbo."Package" p
-        WHERE p."PackageId" IN (SELECT dp."PackageId" FROM dbo."DispatchPackage" dp
-                                JOIN dbo."Dispatch" d ON d."DispatchId" = dp."DispatchId"
-                                WHERE d."DeliveryId" = deliveryid)
+        WHERE p."PackageId" IN (SELECT dp."PackageId" FROM dbo."DispatchPackage" dp WHERE dp."DispatchId" = ANY(dispatchids))
         GROUP BY p."InvoiceItemId"
     )
     SELECT inv."CustomerId", t."InventoryItemTypeId", c."Category", s."Size", t."ItemType",
@@ -1152,30 +1108,34 @@ LANGUAGE sql AS $$
     ORDER BY c."OrderPriority", c."Category", t."ItemType", s."OrderPriority";
 $$;
 
+-- GetWorkloadInventoryForDispatch: a dispatch's items summed per item type (clean count, bad count, cost).
+CREATE OR REPLACE FUNCTION dbo."GetWorkloadInventoryForDispatch"(dispatchid integer)
+RETURNS TABLE("Category" text, "Size" text, "ItemType" text, "ItemCount" integer, "Category_OrderPriority" integer,
+              "Size_OrderPriority" integer, "Cost" integer, "CustomerId" integer, "InventoryItemTypeId" integer, "BadCount" integer)
+LANGUAGE sql AS $$
+    SELECT r."Category", r."Size", r."ItemType", r."ItemCount", r."Category_OrderPriority", r."Size_OrderPriority",
+           r."Cost", r."CustomerId", r."InventoryItemTypeId", r."BadCount"
+    FROM dbo."DispatchInventory"(ARRAY[dispatchid]) r;
+$$;
+
+-- GetWorkloadInventoryForDispatches: items of a delivery's dispatches summed per item type (PrintInvoice prints these).
+CREATE OR REPLACE FUNCTION dbo."GetWorkloadInventoryForDispatches"(deliveryid integer)
+RETURNS TABLE("CustomerId" integer, "InventoryItemTypeId" integer, "Category" text, "Size" text, "ItemType" text,
+              "ItemCount" integer, "BadCount" integer, "Category_OrderPriority" integer, "Size_OrderPriority" integer,
+              "Cost" integer, "CondemnedPrinted" integer, "ItemCountStain" integer)
+LANGUAGE sql AS $$
+    SELECT * FROM dbo."DispatchInventory"(ARRAY(SELECT d."DispatchId" FROM dbo."Dispatch" d WHERE d."DeliveryId" = deliveryid));
+$$;
+
 -- GetWorkloadInventoryForDispatches2016: items of the listed dispatches (comma-separated ids) summed per item type.
 CREATE OR REPLACE FUNCTION dbo."GetWorkloadInventoryForDispatches2016"(dispatchid text)
 RETURNS TABLE("CustomerId" integer, "InventoryItemTypeId" integer, "Category" text, "Size" text, "ItemType" text,
               "ItemCount" integer, "BadCount" integer, "Category_OrderPriority" integer, "Size_OrderPriority" integer,
               "Cost" integer, "CondemnedPrinted" integer)
 LANGUAGE sql AS $$
-    WITH items AS (
-        SELECT p."InvoiceItemId", sum(p."ItemCount") AS clean
-        FROM dbo."Package" p
-        WHERE p."PackageId" IN (SELECT dp."PackageId" FROM dbo."DispatchPackage" dp
-                                WHERE dp."DispatchId" IN (SELECT trim(x)::integer FROM regexp_split_to_table(dispatchid, ',') AS x WHERE trim(x) <> ''))
-        GROUP BY p."InvoiceItemId"
-    )
-    SELECT inv."CustomerId", t."InventoryItemTypeId", c."Category", s."Size", t."ItemType",
-           COALESCE(sum(i.clean), 0)::integer, COALESCE(sum(ii."BadCount"), 0)::integer, c."OrderPriority", s."OrderPriority",
-           ii."Cost", COALESCE(sum(ii."CondemnedPrinted"), 0)::integer
-    FROM items i
-    JOIN dbo."InvoiceItem" ii ON ii."InvoiceItemId" = i."InvoiceItemId"
-    JOIN dbo."Invoice" inv ON inv."InvoiceId" = ii."InvoiceId"
-    JOIN dbo."InventoryItemType" t ON t."InventoryItemTypeId" = ii."InventoryItemTypeId"
-    JOIN dbo."InventoryItemTypeCategory" c ON c."InventoryItemTypeCategoryId" = t."InventoryItemTypeCategoryId"
-    JOIN dbo."InventoryItemTypeSize" s ON s."InventoryItemTypeSizeId" = t."InventoryItemTypeSizeId"
-    GROUP BY inv."CustomerId", t."InventoryItemTypeId", t."ItemType", c."Category", c."OrderPriority", s."Size", s."OrderPriority", ii."Cost"
-    ORDER BY c."OrderPriority", c."Category", t."ItemType", s."OrderPriority";
+    SELECT r."CustomerId", r."InventoryItemTypeId", r."Category", r."Size", r."ItemType", r."ItemCount", r."BadCount",
+           r."Category_OrderPriority", r."Size_OrderPriority", r."Cost", r."CondemnedPrinted"
+    FROM dbo."DispatchInventory"(ARRAY(SELECT trim(x)::integer FROM regexp_split_to_table(dispatchid, ',') AS x WHERE trim(x) <> '')) r;
 $$;
 
 -- GetDeliveryNoteCategoriesByBagSeal: vwDeliveryNoteCategoriesByBagSeal2's rows for the listed dispatch ids.
@@ -1203,40 +1163,8 @@ LANGUAGE sql AS $$
         WHERE dp."DispatchId" IN (SELECT trim(x)::integer FROM regexp_split_to_table(dispatchid, ',') AS x WHERE trim(x) <> ''));
 $$;
 
--- UpdateDispatchDeliveryId: put the listed dispatches on a new delivery (next DeliveryId), status On Delivery.
-CREATE OR REPLACE FUNCTION dbo."UpdateDispatchDeliveryId"(dispatchids text)
-RETURNS void
-LANGUAGE plpgsql AS $$
-BEGIN
-    LOCK TABLE dbo."Dispatch" IN SHARE ROW EXCLUSIVE MODE;
-    UPDATE dbo."Dispatch"
-    SET "DeliveryId" = (SELECT COALESCE(max(d."DeliveryId"), 0) + 1 FROM dbo."Dispatch" d), "DispatchStatusId" = 2
-    WHERE "DispatchId" IN (SELECT trim(x)::integer FROM regexp_split_to_table(dispatchids, ',') AS x WHERE trim(x) <> '');
-END;
-$$;
-
--- UpdateDeliveryId: put the listed dispatches on a new delivery; return that delivery's items per item type.
-CREATE OR REPLACE FUNCTION dbo."UpdateDeliveryId"(dispatchids text)
-RETURNS TABLE("CustomerId" integer, "InventoryItemTypeId" integer, "Category" text, "Size" text, "ItemType" text,
-              "ItemCount" integer, "BadCount" integer, "Category_OrderPriority" integer, "Size_OrderPriority" integer, "Cost" integer)
-LANGUAGE plpgsql AS $$
-#variable_conflict use_column
-DECLARE
-    newid integer;
-BEGIN
-    LOCK TABLE dbo."Dispatch" IN SHARE ROW EXCLUSIVE MODE;
-    SELECT COALESCE(max(d."DeliveryId"), 0) + 1 INTO newid FROM dbo."Dispatch" d;
-    UPDATE dbo."Dispatch" SET "DeliveryId" = newid, "DispatchStatusId" = 2
-    WHERE "DispatchId" IN (SELECT trim(x)::integer FROM regexp_split_to_table(dispatchids, ',') AS x WHERE trim(x) <> '');
-
-    RETURN QUERY
-    SELECT r."CustomerId", r."InventoryItemTypeId", r."Category", r."Size", r."ItemType", r."ItemCount", r."BadCount",
-           r."Category_OrderPriority", r."Size_OrderPriority", r."Cost"
-    FROM dbo."GetWorkloadInventoryForDispatches"(newid) r;
-END;
-$$;
-
--- UpdateDispatchDelivery: put the listed dispatches on a new delivery; return its DeliveryId as Column1.
+-- UpdateDispatchDelivery: put the listed dispatches on a new delivery (next DeliveryId, status On Delivery);
+-- return its DeliveryId as Column1.
 CREATE OR REPLACE FUNCTION dbo."UpdateDispatchDelivery"(dispatchids text)
 RETURNS TABLE("Column1" integer)
 LANGUAGE plpgsql AS $$
@@ -1252,36 +1180,28 @@ BEGIN
 END;
 $$;
 
--- UpdateDispatchDelivery1: same as UpdateDispatchDelivery.
+-- UpdateDispatchDelivery1, UpdateDispatchDelivery2: the same as UpdateDispatchDelivery.
 CREATE OR REPLACE FUNCTION dbo."UpdateDispatchDelivery1"(dispatchids text)
 RETURNS TABLE("Column1" integer)
-LANGUAGE plpgsql AS $$
-#variable_conflict use_column
-DECLARE
-    newid integer;
-BEGIN
-    LOCK TABLE dbo."Dispatch" IN SHARE ROW EXCLUSIVE MODE;
-    SELECT COALESCE(max(d."DeliveryId"), 0) + 1 INTO newid FROM dbo."Dispatch" d;
-    UPDATE dbo."Dispatch" SET "DeliveryId" = newid, "DispatchStatusId" = 2
-    WHERE "DispatchId" IN (SELECT trim(x)::integer FROM regexp_split_to_table(dispatchids, ',') AS x WHERE trim(x) <> '');
-    RETURN QUERY SELECT newid;
-END;
-$$;
+LANGUAGE sql AS $$ SELECT * FROM dbo."UpdateDispatchDelivery"(dispatchids); $$;
 
--- UpdateDispatchDelivery2: same as UpdateDispatchDelivery.
 CREATE OR REPLACE FUNCTION dbo."UpdateDispatchDelivery2"(dispatchids text)
 RETURNS TABLE("Column1" integer)
-LANGUAGE plpgsql AS $$
-#variable_conflict use_column
-DECLARE
-    newid integer;
-BEGIN
-    LOCK TABLE dbo."Dispatch" IN SHARE ROW EXCLUSIVE MODE;
-    SELECT COALESCE(max(d."DeliveryId"), 0) + 1 INTO newid FROM dbo."Dispatch" d;
-    UPDATE dbo."Dispatch" SET "DeliveryId" = newid, "DispatchStatusId" = 2
-    WHERE "DispatchId" IN (SELECT trim(x)::integer FROM regexp_split_to_table(dispatchids, ',') AS x WHERE trim(x) <> '');
-    RETURN QUERY SELECT newid;
-END;
+LANGUAGE sql AS $$ SELECT * FROM dbo."UpdateDispatchDelivery"(dispatchids); $$;
+
+-- UpdateDispatchDeliveryId: put the listed dispatches on a new delivery; return nothing.
+CREATE OR REPLACE FUNCTION dbo."UpdateDispatchDeliveryId"(dispatchids text)
+RETURNS void
+LANGUAGE sql AS $$ SELECT FROM dbo."UpdateDispatchDelivery"(dispatchids); $$;
+
+-- UpdateDeliveryId: put the listed dispatches on a new delivery; return that delivery's items per item type.
+CREATE OR REPLACE FUNCTION dbo."UpdateDeliveryId"(dispatchids text)
+RETURNS TABLE("CustomerId" integer, "InventoryItemTypeId" integer, "Category" text, "Size" text, "ItemType" text,
+              "ItemCount" integer, "BadCount" integer, "Category_OrderPriority" integer, "Size_OrderPriority" integer, "Cost" integer)
+LANGUAGE sql AS $$
+    SELECT r."CustomerId", r."InventoryItemTypeId", r."Category", r."Size", r."ItemType", r."ItemCount", r."BadCount",
+           r."Category_OrderPriority", r."Size_OrderPriority", r."Cost"
+    FROM dbo."UpdateDispatchDelivery"(dispatchids) n, dbo."GetWorkloadInventoryForDispatches"(n."Column1") r;
 $$;
 
 -- GetWorkloadInventoryForDelivery: items of a delivery's dispatches summed per item type.
