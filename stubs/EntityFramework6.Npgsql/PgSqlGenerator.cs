@@ -293,10 +293,6 @@ namespace Npgsql
                     return "SELECT DISTINCT * FROM (" + Query(d.Argument) + ") AS " + Q(Fresh());
                 case DbUnionAllExpression u:
                     return "(" + Query(u.Left) + ") UNION ALL (" + Query(u.Right) + ")";
-                case DbIntersectExpression i:
-                    return "(" + Query(i.Left) + ") INTERSECT (" + Query(i.Right) + ")";
-                case DbExceptExpression x:
-                    return "(" + Query(x.Left) + ") EXCEPT (" + Query(x.Right) + ")";
                 case DbGroupByExpression g:
                 {
                     var (from, sc) = From(g.Input.Expression, g.Input.VariableName);
@@ -348,10 +344,6 @@ namespace Npgsql
                 case "Max": f = "max"; break;
                 case "Min": f = "min"; break;
                 case "Avg": f = "avg"; break;
-                case "StDev": f = "stddev_samp"; break;
-                case "StDevP": f = "stddev_pop"; break;
-                case "Var": f = "var_samp"; break;
-                case "VarP": f = "var_pop"; break;
                 default: throw new NotSupportedException("Aggregate function " + fa.Function.FullName);
             }
             return "CAST(" + f + "(" + d + arg + ") AS " + PgType(a.ResultType) + ")";
@@ -503,12 +495,6 @@ namespace Npgsql
                 case "ToUpper": return "upper(" + a[0] + ")";
                 case "ToLower": return "lower(" + a[0] + ")";
                 case "Trim": return "btrim(" + a[0] + ")";
-                case "LTrim": return "ltrim(" + a[0] + ")";
-                case "RTrim": return "rtrim(" + a[0] + ")";
-                case "Left": return "left(" + a[0] + ", " + a[1] + ")";
-                case "Right": return "right(" + a[0] + ", " + a[1] + ")";
-                case "Reverse": return "reverse(" + a[0] + ")";
-                case "Replace": return "replace(" + a[0] + ", " + a[1] + ", " + a[2] + ")";
                 case "Substring": return "substr(" + a[0] + ", " + a[1] + ", " + a[2] + ")";
                 case "Contains": return "(strpos(" + a[0] + ", " + a[1] + ") > 0)";
                 case "StartsWith": return "starts_with(" + a[0] + ", " + a[1] + ")";
@@ -516,34 +502,14 @@ namespace Npgsql
                 case "Length": r = "length(" + a[0] + ")"; break;
                 case "IndexOf": r = "strpos(" + a[1] + ", " + a[0] + ")"; break;
                 case "CurrentDateTime": return "LOCALTIMESTAMP";
-                case "CurrentUtcDateTime": return "CAST(now() AT TIME ZONE 'UTC' AS timestamp)";
-                case "CurrentDateTimeOffset": return "now()";
-                case "Year": case "Month": case "Day": case "Hour": case "Minute":
+                case "Year": case "Month": case "Day":
                     r = "date_part('" + fn.Name.ToLowerInvariant() + "', " + a[0] + ")"; break;
-                case "Second": r = "floor(date_part('second', " + a[0] + "))"; break;
-                case "Millisecond": r = "(floor(date_part('milliseconds', " + a[0] + "))::integer % 1000)"; break;
-                case "DayOfYear": r = "date_part('doy', " + a[0] + ")"; break;
                 case "TruncateTime": r = "date_trunc('day', " + a[0] + ")"; break;
-                case "CreateDateTime": r = "make_timestamp(" + string.Join(", ", a.Take(5)) + ", CAST(" + a[5] + " AS double precision))"; break;
-                case "AddYears": case "AddMonths": case "AddDays": case "AddHours": case "AddMinutes": case "AddSeconds": case "AddMilliseconds": case "AddMicroseconds":
+                case "AddYears": case "AddMonths": case "AddDays":
                     r = "(" + a[0] + " + " + a[1] + " * INTERVAL '1 " + fn.Name.Substring(3).TrimEnd('s').ToLowerInvariant() + "')"; break;
-                case "DiffYears": r = "(date_part('year', " + a[1] + ") - date_part('year', " + a[0] + "))"; break;
-                case "DiffMonths": r = "((date_part('year', " + a[1] + ") - date_part('year', " + a[0] + ")) * 12 + date_part('month', " + a[1] + ") - date_part('month', " + a[0] + "))"; break;
                 case "DiffDays": r = "(CAST(" + a[1] + " AS date) - CAST(" + a[0] + " AS date))"; break;
-                case "DiffHours": r = "floor(extract(epoch from date_trunc('hour', " + a[1] + ") - date_trunc('hour', " + a[0] + ")) / 3600)"; break;
-                case "DiffMinutes": r = "floor(extract(epoch from date_trunc('minute', " + a[1] + ") - date_trunc('minute', " + a[0] + ")) / 60)"; break;
-                case "DiffSeconds": r = "floor(extract(epoch from date_trunc('second', " + a[1] + ") - date_trunc('second', " + a[0] + ")))"; break;
                 case "Abs": r = "abs(" + a[0] + ")"; break;
-                case "Ceiling": r = "ceil(" + a[0] + ")"; break;
-                case "Floor": r = "floor(" + a[0] + ")"; break;
-                case "Power": r = "power(" + a[0] + ", " + a[1] + ")"; break;
                 case "Round": r = a.Count == 1 ? "round(" + a[0] + ")" : "round(CAST(" + a[0] + " AS numeric), " + a[1] + ")"; break;
-                case "Truncate": r = "trunc(CAST(" + a[0] + " AS numeric), " + a[1] + ")"; break;
-                case "NewGuid": return "gen_random_uuid()";
-                case "BitwiseAnd": r = "(" + a[0] + " & " + a[1] + ")"; break;
-                case "BitwiseOr": r = "(" + a[0] + " | " + a[1] + ")"; break;
-                case "BitwiseXor": r = "(" + a[0] + " # " + a[1] + ")"; break;
-                case "BitwiseNot": r = "(~" + a[0] + ")"; break;
                 default: throw new NotSupportedException("Canonical function " + fn.FullName + " is not supported by the EntityFramework6.Npgsql stand-in");
             }
             return "CAST(" + r + " AS " + PgType(f.ResultType) + ")";
