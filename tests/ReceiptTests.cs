@@ -114,6 +114,23 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void TaxInvoicePrintsLinesLongerThanThePrinterLine()
+        {
+            var plant = new Plant();
+            var deliveryId = DeliveredInvoice(plant, out _);
+            using (var db = new DataModel())
+            {
+                db.InventoryItemTypeSizes.Find(plant.Towel.InventoryItemTypeSizeId).Size = "King Size With Deep Elastic Corners";
+                db.SaveChanges();
+            }
+
+            var text = Print(p => ReceiptPrinter.PrintInvoice(p, plant.Operator, plant.Customer.CustomerId, deliveryId, deliveryId));
+
+            Assert.Contains("  3 x King Size With Deep Elastic CornersR 7.50\n", text);
+            Assert.Contains(Line("SUB TOTAL", "R 18.00"), text);
+        }
+
+        [Fact]
         public void TaxInvoiceOncePrintedIsACopyWithoutCondemnedItemsAlreadyPrintedAndVatFromTheSetting()
         {
             var plant = new Plant();

@@ -10,7 +10,7 @@ namespace Common
     {
         static string Justify(int lineLength, string left, string right)
         {
-            string pad = new string(' ', lineLength - left.Length - right.Length);
+            string pad = new string(' ', Math.Max(0, lineLength - left.Length - right.Length));
             return left + pad + right;
         }
 
@@ -196,7 +196,7 @@ namespace Common
 
                             sb.Append(PosPrint("|300uF|bC", $"Pre List Number: {workloadNo} / {operatorAuthorise}", "\n", "|N"));
                             var workloadType = db.WorkloadTypes.FirstOrDefault(w => w.WorkloadTypeId == workload.WorkloadTypeId);
-                            var workType = workloadType.Type;
+                            var workType = workloadType?.Type;
                             sb.Append(PosPrint("|300uF|bC", $@"Wash Type: {workType}", "\n", "|N"));
                         }
                         sb.Append(PosPrint("|300uF|bC", $"{invoice.DateCreated.ToString()}", "\n", "|N"));
@@ -257,7 +257,7 @@ namespace Common
                                 var lineTotal = 0.0;
                                 invoiceTotal += lineTotal;
 
-                                var leftText = $"  {item.BadCount} Condemned x {item.Size}";
+                                var leftText = $"  {diff} Condemned x {item.Size}";
                                 var rightText = $"R {lineTotal.ToString("F")}";
                                 var lineText = Justify(posPrinter.RecLineChars, leftText, rightText);
                                 var output = PosPrint($"{lineText}", "\n");
@@ -398,9 +398,6 @@ namespace Common
                     posPrinter.TransactionPrint(PrinterStation.Receipt, PrinterTransactionControl.Normal);
                 }
                 catch (PosControlException)
-                {
-                }
-                catch (Exception)
                 {
                 }
             }
