@@ -12,5 +12,5 @@ pg_isready -q -h localhost || service postgresql start >/dev/null
 for _ in $(seq 30); do pg_isready -q -h localhost && break; sleep 1; done
 su postgres -c "psql -q -c \"ALTER USER postgres PASSWORD 'postgres'\"" >/dev/null
 su postgres -c "dropdb --if-exists $db && createdb $db"
-PGPASSWORD=postgres psql -h localhost -U postgres -d "$db" -q -v ON_ERROR_STOP=1 -f src/Actions/Common/DataModel.sql 2>&1 | grep -v NOTICE || true
+PGPASSWORD=postgres psql -h localhost -U postgres -d "$db" -q -v ON_ERROR_STOP=1 -f src/DataModel.sql 2>&1 | grep -v NOTICE || true
 echo "database $db ready"
